@@ -14,9 +14,8 @@ namespace IT_Project_2014
         {
             LoadDescription();
             
-            // The full-house check runs on page load. A form submitted in the same request still
-            // registers, so a few entries can go over the limit when sign-ups happen close
-            // together.
+            // The full-house check runs on page load; Button1_Rejestruj_Click checks the seats
+            // again, so a form posted after the last seat was taken registers nobody.
             if (Global.GetRegisteredCount() >= Global.GetMaxRegisteredCount() )
             {
                 // Replaces the form markup with a message, so there is no register button left to
@@ -38,8 +37,9 @@ namespace IT_Project_2014
 
         protected void Button1_Rejestruj_Click(object sender, EventArgs e)
         {
-            // Registers only when the required-field and e-mail validators pass on the server.
-            if (Page.IsValid)
+            // Registers only while a seat is free and the required-field and e-mail validators pass
+            // on the server.
+            if (Global.GetRegisteredCount() < Global.GetMaxRegisteredCount() && Page.IsValid)
             {
                 string imie = TextBox1_Imie.Text;
                 string nazw = TextBox2_Nazwisko.Text;
