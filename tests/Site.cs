@@ -84,11 +84,9 @@ public sealed class Browser(Site site)
     public string Register(string name, string surname, string email) =>
         Post(("TextBox1_Imie", name), ("TextBox2_Nazwisko", surname), ("TextBox3_Email", email), ("Button1_Rejestruj", "Zarejestruj"));
 
-    public string SignIn(string password = "admin2014")
-    {
-        Get("Adm_login.aspx");
-        return Post(("Login1$UserName", "admin"), ("Login1$Password", password), ("Login1$LoginButton", "Zaloguj"));
-    }
+    /// <summary>Posts the sign-in form on the current page.</summary>
+    public string SignIn(string password = "admin2014") =>
+        Post(("Login1$UserName", "admin"), ("Login1$Password", password), ("Login1$LoginButton", "Zaloguj"));
 
     string Show(HttpResponseMessage response)
     {

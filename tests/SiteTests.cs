@@ -11,6 +11,7 @@ public class SiteTests(Site site) : IClassFixture<Site>
     Browser Organiser()
     {
         var browser = Visitor();
+        browser.Get("Adm_login.aspx");
         browser.SignIn();
         return browser;
     }
@@ -74,7 +75,7 @@ public class SiteTests(Site site) : IClassFixture<Site>
         browser.Get("index.aspx");
         browser.Get(browser.Href("DynamicHyperLink1"));
         Assert.Contains("Login1$UserName", browser.Page);
-        browser.Post(("Login1$UserName", "admin"), ("Login1$Password", "admin2014"), ("Login1$LoginButton", "Zaloguj"));
+        browser.SignIn();
         Assert.EndsWith("/panel.aspx", browser.Url);
         Assert.Equal("admin", browser.Text("LoginName1"));
     }
@@ -83,6 +84,7 @@ public class SiteTests(Site site) : IClassFixture<Site>
     public void Wrong_password_shows_failure_text_and_stays_signed_out()
     {
         var browser = Visitor();
+        browser.Get("Adm_login.aspx");
         Assert.Contains("Nieprawidłowa nazwa użytkownika lub hasło.", browser.SignIn("zle-haslo"));
         Assert.Contains("Login1$UserName", browser.Get("panel.aspx"));
     }
@@ -164,17 +166,11 @@ public class SiteTests(Site site) : IClassFixture<Site>
     [Fact]
     public void Register_list_from_panel_link_shows_participants_in_order()
     {
-        site.Reset(10);
-        var visitor = Visitor();
-        foreach (var name in new[] { "Jan", "Anna" })
-        {
-            visitor.Get("index.aspx");
-            visitor.Register(name, "Kowalski", name + "@example.com");
-        }
+        site.Reset(10, "Jan", "Anna");
         var browser = Organiser();
         var html = browser.Get(browser.Href("DynamicHyperLink1"));
         Assert.Matches("<th>Id</th>\\s*<th>Imię</th>\\s*<th>Nazwisko</th>\\s*<th>E-mail</th>", html);
-        Assert.Matches("<td>1</td>\\s*<td>Jan</td>\\s*<td>Kowalski</td>\\s*<td>Jan@example.com</td>[\\s\\S]*<td>2</td>\\s*<td>Anna</td>", html);
+        Assert.Matches("<td>1</td>\\s*<td>Jan</td>\\s*<td>Nowak</td>\\s*<td>Jan@example.com</td>[\\s\\S]*<td>2</td>\\s*<td>Anna</td>", html);
         site.Reset(10);
         Assert.DoesNotContain("<td>", browser.Get("Register_list.aspx"));
     }
