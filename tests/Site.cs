@@ -53,7 +53,9 @@ public sealed class Site : IDisposable
 
     public void Dispose()
     {
-        server.Kill(true);
+        // SIGTERM lets start.sh stop nginx and the FastCGI server and remove its run folder.
+        Process.Start("kill", server.Id.ToString()).WaitForExit();
+        server.WaitForExit();
         Directory.Delete(Root, true);
     }
 }
