@@ -19,6 +19,10 @@ namespace IT_Project_2014
         /// </summary>
         public static string settingsPath;
         public static string listPath;
+        // Held while the list file is read or rewritten, and by the sign-up page from its seat check
+        // to the save, so that two registrations at once neither overwrite each other, read a
+        // half-saved file nor both take the last seat.
+        public static readonly object listLock = new object();
 
         protected void Application_Start(object sender, EventArgs e)
         {
@@ -124,7 +128,10 @@ namespace IT_Project_2014
 
             XmlDocument doc = new XmlDocument();
            
-            doc.Load(listPath);
+            lock (listLock)
+            {
+                doc.Load(listPath);
+            }
             // Counts every "item" element anywhere in the list file, and this count is the number
             // of seats taken.
             count = doc.GetElementsByTagName("item").Count;
@@ -143,52 +150,58 @@ namespace IT_Project_2014
 
         public static void AddToRegisteredList(string name, string surname, string email)
         {
-            XmlDocument doc = new XmlDocument();
-            doc.Load(Global.listPath);
-            XmlNode root = doc.DocumentElement;
-            XmlElement item = doc.CreateElement("item");
+            lock (listLock)
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.Load(Global.listPath);
+                XmlNode root = doc.DocumentElement;
+                XmlElement item = doc.CreateElement("item");
 
-            //Dodanie elementu
-            root.AppendChild(item);
+                //Dodanie elementu
+                root.AppendChild(item);
 
-            // The list on disk does not hold the new item yet, so with 3 saved items the new id is
-            // "4". Ids stay unique only while the list is appended to and cleared, never edited.
-            AddXmlContent(doc, item, "id", (GetRegisteredCount() + 1).ToString());
-            AddXmlContent(doc, item, "name", name);
-            AddXmlContent(doc, item, "surname", surname);
-            AddXmlContent(doc, item, "email", email);
+                // The list on disk does not hold the new item yet, so with 3 saved items the new id is
+                // "4". Ids stay unique only while the list is appended to and cleared, never edited.
+                AddXmlContent(doc, item, "id", (GetRegisteredCount() + 1).ToString());
+                AddXmlContent(doc, item, "name", name);
+                AddXmlContent(doc, item, "surname", surname);
+                AddXmlContent(doc, item, "email", email);
 
-            Debug.Write("KOMUNIKAT:" + item.InnerText + "\n");
-
-
-            //Tylko w celach informacyjnych podczas konsolowania.
-            Debug.Write("Dodanie do listy:\n");
-            // Reads the file again before saving, so this shows the same id that was stored.
-            Debug.Write("Id:" + (GetRegisteredCount() + 1).ToString() + "\n");
-            Debug.Write("Imię: " + name + "\n");
-            Debug.Write("Nazwisko: " + surname + "\n");
-            Debug.Write("email:" + email + "\n");
+                Debug.Write("KOMUNIKAT:" + item.InnerText + "\n");
 
 
+                //Tylko w celach informacyjnych podczas konsolowania.
+                Debug.Write("Dodanie do listy:\n");
+                // Reads the file again before saving, so this shows the same id that was stored.
+                Debug.Write("Id:" + (GetRegisteredCount() + 1).ToString() + "\n");
+                Debug.Write("Imię: " + name + "\n");
+                Debug.Write("Nazwisko: " + surname + "\n");
+                Debug.Write("email:" + email + "\n");
 
-            //Zapisanie nowego atromu na to tak żeby był przy enxcie dostępny to nowego połączenia. Bez tego zmiany nie będą widoczne.
-            doc.Save(listPath);
+
+
+                //Zapisanie nowego atromu na to tak żeby był przy enxcie dostępny to nowego połączenia. Bez tego zmiany nie będą widoczne.
+                doc.Save(listPath);
+            }
         }
 
 
         public static void CleanRegisterList()
         {
-            XmlDocument doc = new XmlDocument();
-            doc.Load(Global.listPath);
-            XmlNode root = doc.DocumentElement;
+            lock (listLock)
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.Load(Global.listPath);
+                XmlNode root = doc.DocumentElement;
 
-            Debug.Write("Węzeł do usunięcia: " + root.InnerText + "\n");
+                Debug.Write("Węzeł do usunięcia: " + root.InnerText + "\n");
 
-            // Removes the root's children and also its attributes, leaving an empty root element.
-            root.RemoveAll();
+                // Removes the root's children and also its attributes, leaving an empty root element.
+                root.RemoveAll();
 
-            //Zapisanie nowego atromu na to tak żeby był przy enxcie dostępny to nowego połączenia. Bez tego zmiany nie będą widoczne.
-            doc.Save(listPath);
+                //Zapisanie nowego atromu na to tak żeby był przy enxcie dostępny to nowego połączenia. Bez tego zmiany nie będą widoczne.
+                doc.Save(listPath);
+            }
         }
 
         

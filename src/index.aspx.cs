@@ -38,17 +38,20 @@ namespace IT_Project_2014
         protected void Button1_Rejestruj_Click(object sender, EventArgs e)
         {
             // Registers only while a seat is free and the required-field and e-mail validators pass
-            // on the server.
-            if (Global.GetRegisteredCount() < Global.GetMaxRegisteredCount() && Page.IsValid)
+            // on the server. The list lock is held from the seat check to the save.
+            lock (Global.listLock)
             {
-                string imie = TextBox1_Imie.Text;
-                string nazw = TextBox2_Nazwisko.Text;
-                string mail = TextBox3_Email.Text;
+                if (Global.GetRegisteredCount() < Global.GetMaxRegisteredCount() && Page.IsValid)
+                {
+                    string imie = TextBox1_Imie.Text;
+                    string nazw = TextBox2_Nazwisko.Text;
+                    string mail = TextBox3_Email.Text;
 
-                Global.AddToRegisteredList(TextBox1_Imie.Text, TextBox2_Nazwisko.Text, TextBox3_Email.Text);
-                // Redirects after saving so that refreshing the page does not post the form again.
-                Response.Redirect("RegisterSuccess.html");
+                    Global.AddToRegisteredList(TextBox1_Imie.Text, TextBox2_Nazwisko.Text, TextBox3_Email.Text);
+                    // Redirects after saving so that refreshing the page does not post the form again.
+                    Response.Redirect("RegisterSuccess.html");
             
+                }
             }
         }
     }
