@@ -66,6 +66,11 @@ public class SiteTests(Site site) : IClassFixture<Site>
         Assert.DoesNotContain("TextBox1_Imie", first.Page);
         Assert.Contains(Full, late.Register("Ewa", "Nowak", "ewa@example.com"));
         Assert.Equal(["1", "2"], site.Ids());
+        site.Reset(5);
+        var crowd = Enumerable.Range(0, 12).Select(_ => Visitor()).ToList();
+        crowd.ForEach(visitor => visitor.Get("index.aspx"));
+        Parallel.ForEach(crowd, visitor => visitor.Register("Jan", "Nowak", "jan@example.com"));
+        Assert.Equal(["1", "2", "3", "4", "5"], site.Ids());
     }
 
     [Fact]
