@@ -40,8 +40,8 @@ namespace IT_Project_2014
             Label_MiejscaZajete.Text = Global.GetRegisteredCount().ToString();
             Label_MiejscaWszystkie.Text = Server.HtmlDecode(Global.LoadVariableFromXml("number"));
 
-            // Throws if the saved "number" is not an integer, for example after an organiser has
-            // saved a non-numeric limit.
+            // Throws if the saved "number" is not an integer, for example after the settings file
+            // was edited by hand.
             int miejscaW = Convert.ToInt32(Server.HtmlDecode(Global.LoadVariableFromXml("number"))) - Convert.ToInt32(Label_MiejscaZajete.Text);
             if (miejscaW <= 0)
             {
@@ -91,6 +91,14 @@ namespace IT_Project_2014
 
         protected void SaveSettings()
         {
+            int liczba;
+            // Every page converts the limit with Convert.ToInt32, so a value that is not a whole
+            // number is refused and nothing is saved.
+            if (!int.TryParse(TextBox4_LiczbaUczestnikow.Text, out liczba))
+            {
+                AddInfo("Liczba uczestników musi być liczbą całkowitą.", 1);
+                return;
+            }
 
             XmlDocument doc = new XmlDocument();
 
@@ -105,8 +113,6 @@ namespace IT_Project_2014
             xNode.InnerText = Server.HtmlEncode(TextBox2_OpisWydarzenia.Text);
 
             xNode = doc.SelectSingleNode("/settings/number");
-            // The limit is saved without being checked as a number. The next LoadMiejsca then
-            // throws on a bad value.
             xNode.InnerText = Server.HtmlEncode(TextBox4_LiczbaUczestnikow.Text);
 
             doc.Save(Global.settingsPath);

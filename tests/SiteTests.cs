@@ -140,6 +140,10 @@ public class SiteTests(Site site) : IClassFixture<Site>
         Assert.Equal(("5", "4"), (browser.Text("Label_MiejscaWszystkie"), browser.Text("Label_MiejscaWolne")));
         Assert.Contains("value=\"Przwywróć ustawienia\" id=\"Button1_Wczytaj\"", browser.Page);
         Assert.Contains("<title>Zjazd &amp;amp; &amp;quot;bal&amp;quot;</title>", site.Read("Register_Settings.xml"));
+        browser.Post(("TextBox4_LiczbaUczestnikow", "abc"), ("Button1_Zapisz", "Zapisz ustawienia"));
+        Assert.Equal("Liczba uczestników musi być liczbą całkowitą.", browser.Text("Label1_Info"));
+        Assert.Contains("color:Red", browser.Page);
+        Assert.Contains("<number>5</number>", site.Read("Register_Settings.xml"));
         var visitor = Visitor();
         visitor.Get("index.aspx");
         Assert.Equal("Zjazd & \"bal\"", visitor.Text("Label1_NazwaWydarzenia"));
