@@ -43,10 +43,6 @@ namespace IT_Project_2014
             {
                 if (Global.GetRegisteredCount() < Global.GetMaxRegisteredCount() && Page.IsValid)
                 {
-                    string imie = TextBox1_Imie.Text;
-                    string nazw = TextBox2_Nazwisko.Text;
-                    string mail = TextBox3_Email.Text;
-
                     Global.AddToRegisteredList(TextBox1_Imie.Text, TextBox2_Nazwisko.Text, TextBox3_Email.Text);
                     // Redirects after saving so that refreshing the page does not post the form again.
                     Response.Redirect("RegisterSuccess.html");
