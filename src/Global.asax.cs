@@ -124,8 +124,6 @@ namespace IT_Project_2014
          // Ilość zarejestrowanych ATOMÓW!
         public static int GetRegisteredCount()
         {
-            int count = 0;
-
             XmlDocument doc = new XmlDocument();
            
             lock (listLock)
@@ -134,17 +132,14 @@ namespace IT_Project_2014
             }
             // Counts every "item" element anywhere in the list file, and this count is the number
             // of seats taken.
-            count = doc.GetElementsByTagName("item").Count;
-
-            return count;
+            return doc.GetElementsByTagName("item").Count;
         }
 
         //Pobiera maksymalną ilość rejestrujących się.
         public static int GetMaxRegisteredCount()
         {
             // Throws FormatException if the "number" setting is missing or not an integer.
-            int count_max = Convert.ToInt32(LoadVariableFromXml("number"));
-            return count_max;
+            return Convert.ToInt32(LoadVariableFromXml("number"));
         }
 
 
